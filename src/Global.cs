@@ -3,11 +3,9 @@ using System.Reflection;
 using System.Web;
 
 using EPiServer.DataAnnotations;
-using EPiServer.Globalization;
 using EPiServer.Shell;
 using EPiServer.ServiceLocation;
 using EPiServer.Web;
-using EPiServer.Web.Routing;
 using System.ComponentModel.DataAnnotations;
 using EPiServer.Framework.Web;
 

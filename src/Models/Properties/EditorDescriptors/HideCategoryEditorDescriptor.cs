@@ -1,4 +1,5 @@
 using TorveTro.Models.Blocks;
+using TorveTro.Models.Blocks.Elements;
 using TorveTro.Models.Pages;
 using EPiServer.Cms.Shell.UI.ObjectEditing;
 using EPiServer.Core;

@@ -1,5 +1,4 @@
 using EPiServer.Shell.ObjectEditing;
-using EPiServer.Framework.Localization;
 using EPiServer.ServiceLocation;
 
 namespace TorveTro.Models.Properties.Selections
