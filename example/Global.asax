@@ -1,0 +1,1 @@
+<%@ Application Inherits="TorveTro.EPiServerApplication" Language="C#" %>
