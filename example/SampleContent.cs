@@ -51,16 +51,16 @@ namespace ShowcaseExample
                 s.ImageWithSensor = true;
                 s.FiltersEnabled = true;
                 s.CssAnimations = new List<BackgroundAnimation> { Filter("zoom--in", 1, 1.2), Filter("saturate", 0, 1) };
+                s.Theme = "theme--light";
                 s.TransitionType = "push--from--right";
             }, title, picture);
 
-            var left = Text(folder, "<h2>Solid colour</h2><p>A light theme, pushed in from the right.</p>", 6, 12, Step("move--from--left", 0, 1));
+            var left = Text(folder, "<h2>Solid colour</h2><p>Dark text, pushed in from the right.</p>", 6, 12, Step("move--from--left", 0, 1));
             var right = Text(folder, "<p>Then the next scene fades in.</p>", 6, 12, Step("move--from--right", 0.5, 1), Step("fade--out", 2, 1));
             Scene(page, folder, s =>
             {
                 s.BackgroundType = "solid--color";
                 s.BackgroundColor = "#f4e9c1";
-                s.Theme = "theme--light";
                 s.TransitionType = "opacity";
                 s.Alignment = "top";
             }, left, right);
@@ -73,6 +73,7 @@ namespace ShowcaseExample
                 s.ParallaxDirection = "move--down";
                 s.ParallaxSpeed = 0.3;
                 s.Width = "full-width";
+                s.Theme = "theme--light";
                 s.Alignment = "bottom";
             }, last);
 
