@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Web.Mvc;
-using System.Web.Script.Serialization;
 using EPiServer.Core;
 using EPiServer.Shell.ObjectEditing;
 using EPiServer.Shell.ObjectEditing.EditorDescriptors;
@@ -57,21 +56,11 @@ namespace EPiServer.Shell.ObjectEditing
         public Type EditorDescriptorType { get; set; }
     }
 
-    /// <summary>The edit UI applies it after the editor descriptor, so its editor configuration wins.</summary>
+    /// <summary>The host's edit UI merges its editor configuration over the editor descriptor's.</summary>
     [AttributeUsage(AttributeTargets.Property)]
-    public class ClientEditorAttribute : Attribute, IMetadataAware
+    public class ClientEditorAttribute : Attribute
     {
-        public string ClientEditingClass { get; set; }
         public string EditorConfiguration { get; set; }
-
-        public void OnMetadataCreated(ModelMetadata metadata)
-        {
-            var extended = (ExtendedMetadata)metadata;
-            if (ClientEditingClass != null) extended.ClientEditingClass = ClientEditingClass;
-            if (EditorConfiguration == null) return;
-            foreach (var pair in new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(EditorConfiguration))
-                extended.EditorConfiguration[pair.Key] = pair.Value;
-        }
     }
 }
 
