@@ -39,13 +39,12 @@ namespace TorveTro
         /// <value>The application version.</value>
         public static string ApplicationVersion
         {
-            // Falls back to the fixed version when the assembly has no version attribute.
+            // The assembly's version in three parts; falls back to the fixed version when its name has none.
             get
             {
                 // The version forms part of the module path, so changing it moves every resource
                 // built by UnsafeModuleRelativeResourcePath.
-                return ((AssemblyVersionAttribute) (Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(),
-                    typeof (AssemblyVersionAttribute), false)))?.Version ?? "1.1.0";
+                return Assembly.GetExecutingAssembly().GetName().Version?.ToString(3) ?? "1.1.0";
             }
         }
 
